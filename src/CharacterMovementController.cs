@@ -179,11 +179,11 @@ public class CharacterMovementController : MonoBehaviour
 		{
 			if(mControlsLayerOpened == null)
 			{
-				mControlsLayerOpened = LayerManager.Instance.AddLayerOnTop(LayerManager.Layers.ControlsScreen);
+				mControlsLayerOpened = LayerManager.Instance.AddLayerOnTop(LayerManager.Layers.ControlsScreen, true);
 			}
 			else
 			{
-				LayerManager.Instance.RemoveLayer(mControlsLayerOpened);
+				LayerManager.Instance.RemoveLayer(mControlsLayerOpened, false, true);
 				mControlsLayerOpened = null;
 			}
 		}

@@ -1,6 +1,7 @@
 using UnityEngine;
 using System;
 using System.Collections.Generic;
+using System.Linq;
 
 /// <summary>
 /// Manager de l'adição, remoção e animação de layers.
@@ -408,7 +409,7 @@ public class LayerManager : MonoBehaviour
                 {
                     GameObject newKey = mRemovalQueue[0];
                     mRemovalQueue.RemoveAt(0);
-                    RemoveLayer(newKey);
+                    RemoveLayer(newKey, false, newKey.GetComponent<IInputReceivable>().RemoveAndDestroy);
                 }
             }
         }
