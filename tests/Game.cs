@@ -60,3 +60,11 @@ static class Game
         Frames(0.1f);
     }
 }
+
+static class Sounds
+{
+    public static AudioSource Source(string clipName)
+    {
+        return SoundEffectsPlayer.Instance.GetComponents<AudioSource>().First(source => source.clip.name == clipName);
+    }
+}

@@ -31,8 +31,8 @@ namespace UnityEngine
         }
 
         /// <summary>
-        /// Runs one frame: input edges, FixedUpdate, trigger contacts, Update (Start first where
-        /// due), audio, coroutines, then the end of the frame: its coroutines, destroys and a
+        /// Runs one frame: input edges, the Starts that are due, FixedUpdate, trigger contacts,
+        /// Update, audio, coroutines, then the end of the frame: its coroutines, destroys and a
         /// pending level load.
         /// </summary>
         public static void RunFrame(float deltaTime)
@@ -42,6 +42,7 @@ namespace UnityEngine
             Time.time += Time.deltaTime;
             Input.BeginFrame();
 
+            ForEachBehaviour(behaviour => Tick(behaviour, null));
             ForEachBehaviour(behaviour => Tick(behaviour, "FixedUpdate"));
             Physics.UpdateTriggers();
             ForEachBehaviour(behaviour => Tick(behaviour, "Update"));
@@ -91,7 +92,8 @@ namespace UnityEngine
                 behaviour.mStarted = true;
                 behaviour.SendMessage("Start");
             }
-            behaviour.SendMessage(message);
+            if (message != null)
+                behaviour.SendMessage(message);
         }
 
         internal static void DestroyNow(Object obj)
