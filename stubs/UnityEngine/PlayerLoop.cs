@@ -39,7 +39,7 @@ namespace UnityEngine
         {
             sFrame++;
             Time.deltaTime = deltaTime * Time.timeScale;
-            Time.time += Time.deltaTime;
+            Time.sTime += Time.deltaTime;
             Input.BeginFrame();
 
             ForEachBehaviour(behaviour => Tick(behaviour, null));
@@ -159,7 +159,7 @@ namespace UnityEngine
         internal bool mDone;
         internal object mWaitingFor;
         private int mYieldFrame;
-        private float mYieldTime;
+        private double mYieldTime;
 
         internal Coroutine(MonoBehaviour owner, IEnumerator routine)
         {
@@ -176,7 +176,7 @@ namespace UnityEngine
             }
             mWaitingFor = mRoutine.Current;
             mYieldFrame = PlayerLoop.sFrame;
-            mYieldTime = Time.time;
+            mYieldTime = Time.sTime;
         }
 
         internal bool IsDue()
@@ -185,7 +185,7 @@ namespace UnityEngine
                 return false;
             WaitForSeconds seconds = mWaitingFor as WaitForSeconds;
             if (seconds != null)
-                return Time.time - mYieldTime >= seconds.mSeconds;
+                return Time.sTime - mYieldTime >= seconds.mSeconds - 1e-6;
             Coroutine other = mWaitingFor as Coroutine;
             return other == null || other.mDone;
         }
@@ -194,7 +194,9 @@ namespace UnityEngine
     public static class Time
     {
         public static float deltaTime { get; internal set; }
-        public static float time { get; internal set; }
+        /// <summary>Kept in double, as Unity does, so that short waits don't drift.</summary>
+        internal static double sTime;
+        public static float time { get { return (float)sTime; } }
         public static float timeScale { get; set; } = 1f;
     }
 
