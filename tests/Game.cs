@@ -16,7 +16,9 @@ static class Game
     [ModuleInitializer]
     internal static void KeepPlayerPrefsApart()
     {
-        Environment.SetEnvironmentVariable("PLAYERPREFS_FILE", Path.Combine(Path.GetTempPath(), "playerprefs-" + Guid.NewGuid() + ".txt"));
+        string file = Path.Combine(AppContext.BaseDirectory, "playerprefs.txt");
+        File.Delete(file);
+        Environment.SetEnvironmentVariable("PLAYERPREFS_FILE", file);
     }
 
     public static void Frames(float seconds) { Program.Run(seconds); }
