@@ -132,7 +132,7 @@ namespace UnityEngine
     {
         private static readonly System.Random sRandom = new System.Random();
 
-        /// <summary>Both ends included, as in Unity.</summary>
+        /// <summary>A float from min to max.</summary>
         public static float Range(float min, float max) { return min + (float)sRandom.NextDouble() * (max - min); }
 
         /// <summary>The upper end is excluded, as in Unity.</summary>
