@@ -112,8 +112,9 @@ namespace UnityEngine
         {
             int brace = token.IndexOf('{');
             string typeName = brace < 0 ? token : token.Substring(0, brace);
-            // The scripts' assemblies and those they reference, loaded or not yet.
+            // The assemblies built on the engine and those they reference, loaded or not yet.
             Type type = AppDomain.CurrentDomain.GetAssemblies()
+                .Where(assembly => assembly.GetReferencedAssemblies().Any(reference => reference.Name == "UnityEngine"))
                 .SelectMany(assembly => assembly.GetReferencedAssemblies().Select(Assembly.Load).Concat(new[] { assembly }))
                 .Select(assembly => assembly.GetType(typeName) ?? assembly.GetType("UnityEngine." + typeName))
                 .FirstOrDefault(t => t != null && typeof(Component).IsAssignableFrom(t));
