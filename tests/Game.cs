@@ -43,6 +43,12 @@ static class Game
         return layer.GetComponentsInChildren<tk2dTextMesh>().First(text => text.name == objectName).text;
     }
 
+    /// <summary>The speech shown so far, with the wrapping undone.</summary>
+    public static string Speech(Component dialog)
+    {
+        return Text(dialog, "TextObj").Replace("\n", " ");
+    }
+
     public static Speech[] Speeches(Type dialogType) { return DialogManager.Instance.GetDialog(dialogType).Speeches; }
 
     /// <summary>Presses Interaction until the dialog on screen is closed.</summary>

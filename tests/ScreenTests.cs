@@ -15,18 +15,18 @@ public class ScreenTests
         Game.Frames(0.2f);
 
         var dialog = Assert.IsType<DialogScreen>(Game.TopLayer);
-        string typed = Game.Text(dialog, "TextObj");
+        string typed = Game.Speech(dialog);
         Assert.InRange(typed.Length, 4, speeches[0].Text.Length - 1);
-        Assert.StartsWith(typed.Replace("\n", " "), speeches[0].Text);
+        Assert.StartsWith(typed, speeches[0].Text);
         Assert.Equal(Strings.CHARACTERS_NAMES[speeches[0].Character], Game.Text(dialog, "CharNameObj"));
         Assert.Equal(Strings.CHARACTERS_ROLES[speeches[0].Character], Game.Text(dialog, "CharRoleObj"));
 
         Program.Press(KeyCode.Space);
-        Assert.Equal(speeches[0].Text, Game.Text(dialog, "TextObj").Replace("\n", " "));
+        Assert.Equal(speeches[0].Text, Game.Speech(dialog));
 
         Program.Press(KeyCode.Space);
         Game.Frames(0.1f);
-        Assert.StartsWith(Game.Text(dialog, "TextObj").Replace("\n", " "), speeches[1].Text);
+        Assert.StartsWith(Game.Speech(dialog), speeches[1].Text);
         Assert.Equal(Strings.CHARACTERS_NAMES[speeches[1].Character], Game.Text(dialog, "CharNameObj"));
 
         Game.ReadThrough();
@@ -61,7 +61,7 @@ public class ScreenTests
         Program.Press(KeyCode.Space);
         Game.Frames(0.2f);
         var dialog = Assert.IsType<DialogScreen>(Game.TopLayer);
-        Assert.StartsWith(Game.Text(dialog, "TextObj").Replace("\n", " "), Game.Speeches(choices[1].FollowingDialogType)[0].Text);
+        Assert.StartsWith(Game.Speech(dialog), Game.Speeches(choices[1].FollowingDialogType)[0].Text);
         Game.Frames(2);
         Assert.True(menu == null);
         Assert.False(ChoiceScreenCaller.Instance.GetLayerOpened());
@@ -85,20 +85,19 @@ public class ScreenTests
         Speech[] speeches = Game.Speeches(typeof(WifeDialog06));
         DialogCaller.Instance.Call(typeof(WifeDialog06), Enums.eDialogModes.NextOk);
         var dialog = (DialogScreen)Game.TopLayer;
-        Func<string> text = () => Game.Text(dialog, "TextObj").Replace("\n", " ");
 
         Program.Click("FastForwardBtn");
-        Assert.NotEqual(speeches[0].Text, text());
+        Assert.NotEqual(speeches[0].Text, Game.Speech(dialog));
 
         Game.Frames(5);
-        Assert.Equal(speeches[0].Text, text());
+        Assert.Equal(speeches[0].Text, Game.Speech(dialog));
         Program.Click("NextButton");
-        Assert.NotEqual(speeches[1].Text, text());
+        Assert.NotEqual(speeches[1].Text, Game.Speech(dialog));
         Program.Click("FastForwardBtn");
-        Assert.Equal(speeches[1].Text, text());
+        Assert.Equal(speeches[1].Text, Game.Speech(dialog));
         Program.Click("NextButton");
         Program.Click("ImageBGBtn");
-        Assert.Equal(speeches[2].Text, text());
+        Assert.Equal(speeches[2].Text, Game.Speech(dialog));
         Program.Click("OkButton");
         Game.Frames(0.1f);
         Assert.False(DialogCaller.Instance.GetDialogOpened());
@@ -151,9 +150,9 @@ public class ScreenTests
         float typing = speeches[0].Text.Length * 0.025f;
 
         Game.Frames(typing + 2.8f);
-        Assert.Equal(speeches[0].Text, Game.Text(dialog, "TextObj").Replace("\n", " "));
+        Assert.Equal(speeches[0].Text, Game.Speech(dialog));
         Game.Frames(0.4f);
-        Assert.StartsWith(Game.Text(dialog, "TextObj").Replace("\n", " "), speeches[1].Text);
+        Assert.StartsWith(Game.Speech(dialog), speeches[1].Text);
 
         Game.Frames(speeches.Skip(1).Sum(speech => speech.Text.Length * 0.025f + 3) + 0.5f);
         Assert.False(DialogCaller.Instance.GetDialogOpened());

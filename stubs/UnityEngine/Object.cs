@@ -204,11 +204,8 @@ namespace UnityEngine
             foreach (Component component in mComponents.ToArray())
             {
                 MonoBehaviour behaviour = component as MonoBehaviour;
-                if (behaviour != null && !behaviour.mAwoken && !behaviour.mDestroyed)
-                {
-                    behaviour.mAwoken = true;
-                    behaviour.SendMessage("Awake");
-                }
+                if (behaviour != null && !behaviour.mDestroyed)
+                    behaviour.AwakeOnce();
             }
             foreach (Transform child in transform.mChildren.ToArray())
                 child.gameObject.AwakeTree();
@@ -230,10 +227,7 @@ namespace UnityEngine
             mComponents.Add(component);
             MonoBehaviour behaviour = component as MonoBehaviour;
             if (behaviour != null && mInScene && sSuspendAwake == 0 && activeInHierarchy)
-            {
-                behaviour.mAwoken = true;
-                behaviour.SendMessage("Awake");
-            }
+                behaviour.AwakeOnce();
             return component;
         }
 
@@ -311,6 +305,14 @@ namespace UnityEngine
         internal bool mStarted;
 
         private static readonly Dictionary<Type, Dictionary<string, MethodInfo>> sMessages = new Dictionary<Type, Dictionary<string, MethodInfo>>();
+
+        internal void AwakeOnce()
+        {
+            if (mAwoken)
+                return;
+            mAwoken = true;
+            SendMessage("Awake");
+        }
 
         public Coroutine StartCoroutine(IEnumerator routine)
         {
