@@ -84,10 +84,11 @@ public class AsyncManagerTests
         Time.timeScale = 0;
         try
         {
-            AsyncManager.Execute(null, () => WaitThenRecord(new WaitForRealSeconds(0.1f), "real"));
+            var real = new WaitForRealSeconds(0.5f);
+            AsyncManager.Execute(null, () => WaitThenRecord(real, "real"));
             Game.Frames(0.05f);
             Assert.Single(mCalls);
-            Thread.Sleep(300);
+            Assert.True(SpinWait.SpinUntil(() => real.IsFinished, 10000));
             Game.Frames(0.05f);
             Assert.Equal(new[] { "flag", "real" }, mCalls);
         }
