@@ -197,9 +197,12 @@ namespace UnityEngine
             SetActive(state);
         }
 
+        /// <summary>In the scene, active, and not inside an Instantiate still copying fields.</summary>
+        private bool CanAwake { get { return mInScene && sSuspendAwake == 0 && activeInHierarchy; } }
+
         internal void AwakeTree()
         {
-            if (!mInScene || sSuspendAwake > 0 || !activeInHierarchy)
+            if (!CanAwake)
                 return;
             foreach (Component component in mComponents.ToArray())
             {
@@ -226,7 +229,7 @@ namespace UnityEngine
             component.mGameObject = this;
             mComponents.Add(component);
             MonoBehaviour behaviour = component as MonoBehaviour;
-            if (behaviour != null && mInScene && sSuspendAwake == 0 && activeInHierarchy)
+            if (behaviour != null && CanAwake)
                 behaviour.AwakeOnce();
             return component;
         }
