@@ -193,8 +193,8 @@ public abstract class AbstractSoundPlayer : MonoBehaviour {
     {
         if (Enabled)
         {
-            // Stops the first source only; overlapping one-shots and extra copies are not stopped.
-            mAudioSources[key][0].Stop();
+            // Every source of the sound, so the extra copies of a limited one stop too.
+            mAudioSources[key].ForEach(source => source.Stop());
         }
     }
 

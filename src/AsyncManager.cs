@@ -38,51 +38,70 @@ public static class AsyncManager
     {
         public Coroutine Routine;
         public bool Running;
+        public MonoBehaviour Host;
     }
 
     /// <summary>
     /// Wraps the coroutine so that Running is checked after every yield, which is how Stop takes
     /// effect.
     /// </summary>
-    private static IEnumerator Start(IEnumerator coroutine)
+    private static IEnumerator Start(IEnumerator coroutine, MonoBehaviour host)
     {
         if (coroutine == null)
             throw new ArgumentNullException("coroutine");
 
         // The entry is added before the first MoveNext, so Invoke can find it and attach the
         // Coroutine handle right after StartCoroutine returns.
-        sExecuting[coroutine] = new Pair { Running = true };
-        while (coroutine.MoveNext())
+        sExecuting[coroutine] = new Pair { Running = true, Host = host };
+        try
         {
-            IYieldInstruction instruction = coroutine.Current as IYieldInstruction;
-
-            if (instruction != null)
+            while (coroutine.MoveNext())
             {
-                // IYieldInstruction values are polled once per frame instead of being handed to
-                // Unity, which would not know how to wait on them.
-                while (!instruction.IsFinished)
-                {
-                    yield return new WaitForEndOfFrame();
-                    if (!sExecuting[coroutine].Running)
-                        break;
-                }
-            }
-            else
-                yield return coroutine.Current;
+                IYieldInstruction instruction = coroutine.Current as IYieldInstruction;
 
-            if (!sExecuting[coroutine].Running)
-                break;
+                if (instruction != null)
+                {
+                    // IYieldInstruction values are polled once per frame instead of being handed
+                    // to Unity, which would not know how to wait on them.
+                    while (!instruction.IsFinished)
+                    {
+                        yield return new WaitForEndOfFrame();
+                        if (!sExecuting[coroutine].Running)
+                            break;
+                    }
+                }
+                else
+                    yield return coroutine.Current;
+
+                if (!sExecuting[coroutine].Running)
+                    break;
+            }
         }
-        // Reached on normal completion and on Stop alike, so finished routines never stay in the
-        // table.
-        sExecuting.Remove(coroutine);
+        finally
+        {
+            // Reached on normal completion, on Stop and on an exception alike, so finished
+            // routines never stay in the table.
+            sExecuting.Remove(coroutine);
+        }
+    }
+
+    /// <summary>
+    /// Unity drops the routines of a destroyed host without finishing them, so their entries are
+    /// removed here.
+    /// </summary>
+    private static void RemoveOrphans()
+    {
+        foreach (IEnumerator orphan in sExecuting.Where(r => r.Value.Host == null).Select(r => r.Key).ToList())
+            sExecuting.Remove(orphan);
     }
 
     private static Coroutine Invoke(MonoBehaviour behaviour, IEnumerator coroutine)
     {
+        RemoveOrphans();
         // A null behaviour falls back to the surrogate, so routines started this way outlive the
         // caller's object.
-        Coroutine routine = (behaviour ?? Surrogate).StartCoroutine(Start(coroutine));
+        MonoBehaviour host = behaviour ?? Surrogate;
+        Coroutine routine = host.StartCoroutine(Start(coroutine, host));
         Pair pair;
         // Checked because a coroutine that finishes synchronously inside StartCoroutine has
         // already removed its entry.
@@ -215,6 +234,7 @@ public static class AsyncManager
         if (routine == null)
             throw new ArgumentNullException("routine");
 
+        RemoveOrphans();
         return sExecuting.Any(r => r.Value.Routine.Equals(routine));
     }
 

@@ -162,7 +162,7 @@ public class LayerManager : MonoBehaviour
             // The new object goes onto the stack before the current top displayed layer is
             // removed. destroy: false keeps the old layer in the stack so it can be restored
             // later.
-            if (mLayerStack.Count > 0)
+            if (mLayerStack.Count > 0 && mLayersList.Count > 0)
             {
                 mLayerStack.Add(newObject as GameObject);
                 RemoveTopLayer(destroy : false);
@@ -383,6 +383,7 @@ public class LayerManager : MonoBehaviour
                 if (thisTransitioningLayer[j].CustomUpdate(Time.deltaTime))
                 {
                     thisTransitioningLayer.RemoveAt(j);
+                    j--;
                 }
             }
 
@@ -401,6 +402,7 @@ public class LayerManager : MonoBehaviour
                 }
 
                 mTransitioningLayers.Remove(kvp);
+                i--;
 
                 mInputManager.IsInputBlocked = mTransitioningLayers.Count != 0;
 

@@ -191,10 +191,10 @@ public static class MeshUtility
             renderer = parent.AddComponent<MeshRenderer>();
         }
 
-        // An existing parent mesh is cleared and reused, so its previous contents are lost.
-        Mesh mesh = parentFilter2.sharedMesh;
-        mesh.Clear();
+        // A new mesh takes the result, as the parent's own mesh may be one of the sources.
+        Mesh mesh = new Mesh();
         mesh.CombineMeshes(combine);
+        parentFilter2.sharedMesh = mesh;
 
         mesh.Optimize();
         mesh.RecalculateBounds();

@@ -36,8 +36,8 @@ public class MusicPlayer : MonoBehaviour
             if (!value)
             {
                 StopSound();
-                // Stopping the fade makes it quit at its next yield, leaving the volume wherever
-                // the fade had got to.
+                // Stopping the fade makes it quit at its next yield; StopSound has put the volume
+                // back.
                 if (mCurrentFadeCoroutine != null)
                     mCurrentFadeCoroutine.Stop();
             }
@@ -53,6 +53,9 @@ public class MusicPlayer : MonoBehaviour
     Songs? currentEnumClip = null;
 
     Coroutine mCurrentFadeCoroutine;
+
+    // The full volume of the source being faded, put back when the fade is cut short.
+    float mFadeVolume;
 
     void Awake()
     {
@@ -124,7 +127,11 @@ public class MusicPlayer : MonoBehaviour
 
     IEnumerator InternalFadeOutFadeIn(Songs newClip, bool loopNewClip, float outTimer, float inTimer)
     {
+        // With nothing playing, the new track's stopped source takes the silent fade-out.
+        if (currentlyPlayingClip == null)
+            SetNewMusic(newClip);
         float start = currentlyPlayingClip.volume, end = 0;
+        mFadeVolume = start;
 
         float i = 0.0f;
         // The progress step per second; for example a 2-second fade adds 0.5 times the frame time
@@ -148,6 +155,7 @@ public class MusicPlayer : MonoBehaviour
         start = 0f;
         // The fade-in targets the new source's own volume as set up in the scene.
         end = currentlyPlayingClip.volume;
+        mFadeVolume = end;
 
         i = 0.0f;
         step = 1.0f / inTimer;
@@ -190,6 +198,11 @@ public class MusicPlayer : MonoBehaviour
 
     public void StopSound()
     {
+        if (isFading)
+        {
+            mCurrentFadeCoroutine.Stop();
+            currentlyPlayingClip.volume = mFadeVolume;
+        }
         if (currentlyPlayingClip != null)
             currentlyPlayingClip.Stop();
         isFading = false;

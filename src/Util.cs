@@ -82,15 +82,25 @@ public static class Util
 
             if (lineLength > maxLineLength)
             {
-                while (text[i] != BLANK)
+                // The walk back stops at the line's start; a line with no space runs on to its
+                // first space.
+                int overflow = i;
+                while (i > 0 && text[i - 1] != NEWLINE && text[i] != BLANK)
                 {
                     i--;
                 }
-                // The space is swapped for the newline in place, so the text length stays the same
-                // and i stays valid.
-                text = text.Substring(0, i) + NEWLINE + text.Substring(i + 1, text.Length - i - 1);
-                lineLength = 0;
-                nLines++;
+                if (text[i] != BLANK)
+                {
+                    i = overflow;
+                }
+                else
+                {
+                    // The space is swapped for the newline in place, so the text length stays the
+                    // same and i stays valid.
+                    text = text.Substring(0, i) + NEWLINE + text.Substring(i + 1, text.Length - i - 1);
+                    lineLength = 0;
+                    nLines++;
+                }
             }
             i++;
         }

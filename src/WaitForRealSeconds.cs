@@ -16,7 +16,9 @@ public class WaitForRealSeconds : IYieldInstruction
         {
             IsFinished = true;
             mTimer.Dispose();
-        }, null, (int)(seconds * 1000f), -1);
+        }, null, Timeout.Infinite, -1);
+        // Started once assigned, so even a zero wait finds the timer to dispose.
+        mTimer.Change((int)(seconds * 1000f), -1);
     }
 
     public void Cancel()

@@ -59,6 +59,21 @@ public class AsyncManagerTests
 
         Coroutine finished = AsyncManager.Execute(null, () => Record("done"));
         Assert.False(finished.IsExecuting());
+
+        // A routine that throws, or whose host is destroyed, is not running any more.
+        Coroutine failed = AsyncManager.Execute(null, FailAfterAFrame);
+        var host = new GameObject("Host").AddComponent<AsyncSurrogate>();
+        Coroutine orphaned = host.Execute(counting);
+        UnityEngine.Object.Destroy(host.gameObject);
+        Game.Frames(0.05f);
+        Assert.False(failed.IsExecuting());
+        Assert.False(orphaned.IsExecuting());
+    }
+
+    private static IEnumerator FailAfterAFrame()
+    {
+        yield return null;
+        throw new InvalidOperationException("failed");
     }
 
     private static IEnumerator Count(Action step)

@@ -39,6 +39,12 @@ public class GameDataTests
             }
         }
         Assert.True(seen.Count > 40);
+
+        // The secretary's follow-ups: the debts question is answered with the bet money, the
+        // office administration one with the company's new owner.
+        Choice[] followUps = ChoicesManager.Instance.GetMultipleChoice(typeof(SecretaryChoice02)).mChoices;
+        Assert.Contains("bet money", Game.Speeches(followUps[0].FollowingDialogType)[0].Text);
+        Assert.Contains("assumed the company", Game.Speeches(followUps[1].FollowingDialogType)[0].Text);
     }
 
     [Fact]

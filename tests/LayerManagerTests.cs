@@ -35,6 +35,19 @@ public class LayerManagerTests
     }
 
     [Fact]
+    public void ALayerAddedWhileTheStackHoldsOnlyHiddenLayersIsShown()
+    {
+        GameObject hidden = Open();
+        Close(Open());
+        GameObject added = Open();
+        Assert.True(added.GetComponent<Camera>().enabled);
+
+        LayerManager.Instance.DestroyHiddenStackedLayers();
+        Close(added);
+        Assert.True(hidden == null && added == null);
+    }
+
+    [Fact]
     public void DestroyHiddenStackedLayersDestroysOnlyTheOldestHiddenOnes()
     {
         GameObject oldest = Open();

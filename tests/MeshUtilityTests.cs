@@ -67,5 +67,12 @@ public class MeshUtilityTests
         Assert.True(parent.activeSelf);
         Assert.All(Util.GetChildren(parent.transform), child => Assert.False(child.gameObject.activeSelf));
         Object.DestroyImmediate(parent);
+
+        // Not ignoring itself, a parent with a mesh of its own keeps that mesh in the result.
+        parent = MeshUtility.CreatePlane(MeshUtility.HorizontalAnchor.Center, MeshUtility.VerticalAnchor.Center, false);
+        MeshUtility.CreatePlane(MeshUtility.HorizontalAnchor.Center, MeshUtility.VerticalAnchor.Center, false).transform.parent = parent.transform;
+        MeshUtility.CombineChildren(parent, false, false);
+        Assert.Equal(8, parent.GetComponent<MeshFilter>().sharedMesh.vertices.Length);
+        Object.DestroyImmediate(parent);
     }
 }

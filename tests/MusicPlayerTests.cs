@@ -43,6 +43,11 @@ public class MusicPlayerTests : IDisposable
     [Fact]
     public void FadeOutFadeInFadesToZeroSwitchesAndFadesBackAndARequestMadeDuringItRunsAfter()
     {
+        mPlayer.FadeOutFadeIn(MusicPlayer.Songs.Gameplay, true);
+        Game.Frames(3f);
+        Assert.True(mSource.isPlaying);
+        Assert.Equal(0.8f, mSource.volume);
+
         mPlayer.PlayMusic(MusicPlayer.Songs.Gameplay, true);
         mPlayer.FadeOutFadeIn(OTHER_SONG, true);
         Game.Frames(0.5f);
@@ -63,17 +68,30 @@ public class MusicPlayerTests : IDisposable
     }
 
     [Fact]
-    public void DisablingStopsTheSoundAndTheFade()
+    public void StoppingPlayingAnotherSongOrDisablingEndsTheFadeAtTheSongsOwnVolume()
     {
         mPlayer.PlayMusic(MusicPlayer.Songs.Gameplay, true);
         mPlayer.FadeOutFadeIn(OTHER_SONG, true);
         Game.Frames(0.5f);
+        mPlayer.StopSound();
+        Game.Frames(0.5f);
+        Assert.False(mSource.isPlaying);
+        Assert.Equal(0.8f, mSource.volume);
 
+        mPlayer.PlayMusic(MusicPlayer.Songs.Gameplay, true);
+        mPlayer.FadeOutFadeIn(OTHER_SONG, true);
+        Game.Frames(1.5f);
+        mPlayer.PlayMusic(MusicPlayer.Songs.Gameplay, true);
+        Assert.Equal(0.8f, mSource.volume);
+        Game.Frames(1f);
+        Assert.Equal(0.8f, mSource.volume);
+
+        mPlayer.FadeOutFadeIn(OTHER_SONG, true);
+        Game.Frames(0.5f);
         mPlayer.Enabled = false;
-        float volume = mSource.volume;
         Game.Frames(2f);
         Assert.False(mSource.isPlaying);
-        Assert.Equal(volume, mSource.volume);
+        Assert.Equal(0.8f, mSource.volume);
 
         mPlayer.PlayMusic(MusicPlayer.Songs.Gameplay, true);
         Assert.False(mSource.isPlaying);

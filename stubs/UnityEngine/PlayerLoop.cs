@@ -167,9 +167,19 @@ namespace UnityEngine
             mRoutine = routine;
         }
 
+        /// <summary>As in Unity, an exception is logged and ends only the routine that threw it.</summary>
         internal void Step()
         {
-            if (mOwner == null || !mRoutine.MoveNext())
+            bool next = false;
+            try
+            {
+                next = mOwner != null && mRoutine.MoveNext();
+            }
+            catch (Exception e)
+            {
+                Debug.Log(e);
+            }
+            if (!next)
             {
                 mDone = true;
                 return;
