@@ -176,12 +176,12 @@ public static class MeshUtility
             })
             .ToArray();
 
-        MeshFilter parentFilter2 = parent.GetComponent<MeshFilter>();
+        MeshFilter targetFilter = parent.GetComponent<MeshFilter>();
 
-        if (parentFilter2 == null)
+        if (targetFilter == null)
         {
-            parentFilter2 = parent.AddComponent<MeshFilter>();
-            parentFilter2.sharedMesh = new Mesh();
+            targetFilter = parent.AddComponent<MeshFilter>();
+            targetFilter.sharedMesh = new Mesh();
         }
 
         MeshRenderer renderer = parent.GetComponent<MeshRenderer>();
@@ -194,7 +194,7 @@ public static class MeshUtility
         // A new mesh takes the result, as the parent's own mesh may be one of the sources.
         Mesh mesh = new Mesh();
         mesh.CombineMeshes(combine);
-        parentFilter2.sharedMesh = mesh;
+        targetFilter.sharedMesh = mesh;
 
         mesh.Optimize();
         mesh.RecalculateBounds();
