@@ -144,9 +144,7 @@ public abstract class AbstractSoundPlayer : MonoBehaviour {
                 bool played = false;
                 float maxTime = 0;
                 int maxTimePlayingIndex = 0;
-                // The bound is written as 3 and must match the number of sources made in Awake, or
-                // this indexes past the list.
-                for (int i = 0; i < 3; ++i)
+                for (int i = 0; i < LIMITED_CONCURRENT_SOUNDS_LIMIT; ++i)
                 {
                     if (mAudioSources[key][i].time > maxTime)
                     {

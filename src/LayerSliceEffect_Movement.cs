@@ -37,7 +37,7 @@ public class LayerSliceEffect_Movement : LayerSliceEffect {
 	
 		
 		//só mostra frames em intervalos específicos
-		if(mSkippedFrames >= 0)
+		if(mSkippedFrames >= SKIP_FRAME_COUNT)
 		{
 			//caso seja hora de mostrar um frame, apenas interpola
 			float normalizedElapsedTime = mElapsedTime / mTargetTime;	
@@ -149,7 +149,7 @@ public class LayerSliceEffect_Movement : LayerSliceEffect {
 	/// <summary>
 	/// 0.75 × 0.15 = 0.1125 s for the settling leg.
 	/// </summary>
-	private const float FIRULA_TIME = .75F * FIRULA_TIME_MODIFIER;
+	private const float FIRULA_TIME = TIME * FIRULA_TIME_MODIFIER;
 
 	private const int SKIP_FRAME_COUNT = 0;//a cada quantas execuções de CustomUpdate mostrará um frame
 

@@ -213,7 +213,7 @@ public class ScrollingArea : MonoBehaviour
 
             this.mVerticalSpeed = Mathf.Sqrt(Mathf.Abs(2.0f * this.mCurrentVerticalAbsDeceleration * distance));
         }
-        else if (this.mTimePositionArray.Count >= 2)
+        else if (this.mTimePositionArray.Count >= MIN_ARRAY_VALUE_QTT)
         {
             // Release speed is the y change across the kept samples divided by the time since the
             // oldest of them, in raw input units per second.
@@ -342,7 +342,7 @@ public class ScrollingArea : MonoBehaviour
     /// </summary>
     private void UpdateTimePositionsArray()
     {
-        if (this.mTimePositionArray.Count >= 2)
+        if (this.mTimePositionArray.Count >= MIN_ARRAY_VALUE_QTT)
         {
             int i = 0;
 
@@ -364,7 +364,7 @@ public class ScrollingArea : MonoBehaviour
                 this.mTimePositionArray.RemoveAt(j);
             }
 
-            if (this.mTimePositionArray.Count >= 2)
+            if (this.mTimePositionArray.Count >= MIN_ARRAY_VALUE_QTT)
             {
                 // Direction of the latest step. Equal y counts as upward.
                 int sign = this.mTimePositionArray[this.mTimePositionArray.Count - 1].Value.y >= this.mTimePositionArray[this.mTimePositionArray.Count - 2].Value.y ? 1 : -1;

@@ -16,9 +16,9 @@ public class WaitForRealSeconds : IYieldInstruction
         {
             IsFinished = true;
             mTimer.Dispose();
-        }, null, Timeout.Infinite, -1);
+        }, null, Timeout.Infinite, Timeout.Infinite);
         // Started once assigned, so even a zero wait finds the timer to dispose.
-        mTimer.Change((int)(seconds * 1000f), -1);
+        mTimer.Change((int)(seconds * 1000f), Timeout.Infinite);
     }
 
     public void Cancel()
