@@ -164,16 +164,16 @@ public class LayerManager : MonoBehaviour
             // later.
             if (mLayerStack.Count > 0 && mLayersList.Count > 0)
             {
-                mLayerStack.Add(newObject as GameObject);
+                mLayerStack.Add(newObject);
                 RemoveTopLayer(destroy : false);
             }
             else
             {
-                mLayerStack.Add(newObject as GameObject);
+                mLayerStack.Add(newObject);
             }
         }
         else
-            mLayerStack.Add(newObject as GameObject);
+            mLayerStack.Add(newObject);
 
         // Layers live across scene loads, like the manager itself.
         DontDestroyOnLoad(newObject);
