@@ -387,7 +387,7 @@ public class LayerManager : MonoBehaviour
                 }
             }
 
-            //caso o sistema tenha terminado a co5rotina de movimentação do layer
+            //caso o sistema tenha terminado a corrotina de movimentação do layer
             if (thisTransitioningLayer.Count == 0)
             {
                 // Notifies the layer before its camera is disabled or the object is destroyed.

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Effect de troca_dialogos de cor da textura (fade in/out).
+/// Effect de troca de cor da textura (fade in/out).
 /// </summary>
 public class LayerSliceEffect_Fade : LayerSliceEffect {
 
